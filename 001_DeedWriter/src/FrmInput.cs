@@ -273,6 +273,7 @@ namespace DeedWriter
             {
                 r.Checked = false;
             }
+            this.lastRB = null;
         }
 
         private void btnSelect_Click(object sender, EventArgs e)
@@ -299,6 +300,7 @@ namespace DeedWriter
                 {
                     r.Checked = false;
                 }
+                this.lastRB = null;
             }
             catch { }
         }
@@ -339,6 +341,7 @@ namespace DeedWriter
                 {
                     r.Checked = false;
                 }
+                this.lastRB = null;
 
         }
             catch { }
