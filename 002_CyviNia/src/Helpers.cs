@@ -169,6 +169,7 @@ namespace CyviNia
                     if (fraction == 16)
                     {
                         fraction = 0;
+                        inches = inches + 1;
                     }
                 }
                 else
@@ -182,7 +183,14 @@ namespace CyviNia
                     if (fraction == 16)
                     {
                         fraction = 0;
+                        inches = inches + 1;
                     }
+                }
+                // a sixteenth that rounds up to a whole inch can carry into the feet
+                if (inches == 12)
+                {
+                    inches = 0;
+                    whole_feet = whole_feet + 1;
                 }
 
                 if (Math.Truncate(whole_feet).ToString().Trim() == "0")
