@@ -268,6 +268,12 @@ namespace CyviNia
                 if (Math.Abs((Math.Abs(tangle) - 2333111246911980.0)) < 10000) { return true; }
                 if (Math.Abs((Math.Abs(tangle) - 1814642080931540.0)) < 10000) { return true; }
                 if (Math.Abs((Math.Abs(tangle) - 408181536177674.0)) < 10000) { return true; }
+                // the same angles as a 64-bit runtime computes them
+                if (Math.Abs((Math.Abs(tangle) - 16331239353195370.0)) < 10000) { return true; }
+                if (Math.Abs((Math.Abs(tangle) - 5443746451065123.0)) < 10000) { return true; }
+                if (Math.Abs((Math.Abs(tangle) - 3266247870639074.0)) < 10000) { return true; }
+                if (Math.Abs((Math.Abs(tangle) - 2333034193313624.0)) < 10000) { return true; }
+                if (Math.Abs((Math.Abs(tangle) - 1814582150355041.0)) < 10000) { return true; }
 
                 if (Double.IsInfinity(tangle)) { return true; }
             }
