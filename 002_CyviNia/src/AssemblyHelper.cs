@@ -110,6 +110,11 @@ namespace CyviNia
                             codeBase = codeBase.Substring(index + ("file:").Length);
                         }
                         codeBase = codeBase.Trim(new char[] { '/' });
+                        // a code base without a drive, as under Mono, keeps its root
+                        if (!Path.IsPathRooted(codeBase))
+                        {
+                            codeBase = "/" + codeBase;
+                        }
                         FileInfo f = new FileInfo(codeBase);
                         folderPath = f.DirectoryName;
                     }
