@@ -116,6 +116,25 @@ namespace DeedWriter.Tests
         }
     }
 
+    internal static class EntryPoint
+    {
+        [DllImport("libc")]
+        private static extern void _exit(int status);
+
+        /// <summary>
+        /// Runs the tests and leaves at once with their result: Mono's own shutdown now and then
+        /// aborts in its timer and thread-pool threads after every test has passed.
+        /// </summary>
+        public static int Main(string[] args)
+        {
+            int result = Xunit.Runner.InProc.SystemConsole.ConsoleRunner.Run(args).GetAwaiter().GetResult();
+            Console.Out.Flush();
+            Console.Error.Flush();
+            _exit(result);
+            return result;
+        }
+    }
+
     /// <summary>
     /// Answers every message box shown while it lives, and keeps their captions.
     /// </summary>
