@@ -47,6 +47,7 @@ namespace DeedWriter.Tests
             Assert.Equal(3, Helpers.GetValidInt32("3.7"));
             Assert.Equal(3, Helpers.GetValidInt32("3,7"));
             Assert.Equal(0, Helpers.GetValidInt32(null));
+            Assert.Equal(0, Helpers.GetValidInt32("3000000000"));
             Assert.True(Helpers.IsNumeric(5));
             Assert.True(Helpers.IsNumeric("1e3"));
             Assert.False(Helpers.IsNumeric("abc"));
@@ -207,6 +208,13 @@ namespace DeedWriter.Tests
             XmlDocument doc = Load("<list selected='2'><item id='1'><name>One</name></item><item id='2'><name>Two</name></item></list>");
             Assert.Equal("<ComboBox selected=\"2\"><Item displaytext=\"One\" value=\"1\"/><Item displaytext=\"Two\" value=\"2\"/></ComboBox>",
                 XmlHelpers.GetComboBoxXml(doc.DocumentElement, "id", "name"));
+
+            doc = Load("<list selected='a&quot;b'><item id='1&amp;2'><name>Tom &amp; \"Jerry\" &lt;b&gt;</name></item></list>");
+            XmlDocument combo = Load(XmlHelpers.GetComboBoxXml(doc.DocumentElement, "id", "name"));
+            Assert.Equal("a\"b", combo.DocumentElement.Attributes["selected"].Value);
+            XmlElement item = (XmlElement)Assert.Single(combo.DocumentElement.ChildNodes);
+            Assert.Equal("Tom & \"Jerry\" <b>", item.GetAttribute("displaytext"));
+            Assert.Equal("1&2", item.GetAttribute("value"));
         }
     }
 

@@ -40,8 +40,9 @@ namespace CyviNia
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                throw new Exception("Unable to save embedded resource " + embeddedResourceName, ex);
             }
         }
 

@@ -59,26 +59,32 @@ namespace CyviNia
 
         public static Int32 GetValidInt32(string s)
         {
-            if (s != String.Empty || s != null)
+            try
             {
-                if (IsNumeric(s))
+                if (s != String.Empty || s != null)
                 {
-                    if (!s.Contains(".") && !s.Contains(","))
+                    if (IsNumeric(s))
                     {
-                        return Convert.ToInt32(s);
-                    }
-                    else
-                    {
-                        if (s.Contains("."))
+                        if (!s.Contains(".") && !s.Contains(","))
                         {
-                            return (Int32)Convert.ToDouble(s);
+                            return Convert.ToInt32(s);
                         }
-                        else if (s.Contains(","))
+                        else
                         {
-                            return (Int32)Convert.ToDouble(s.Replace(",", "."));
+                            if (s.Contains("."))
+                            {
+                                return (Int32)Convert.ToDouble(s);
+                            }
+                            else if (s.Contains(","))
+                            {
+                                return (Int32)Convert.ToDouble(s.Replace(",", "."));
+                            }
                         }
                     }
                 }
+            }
+            catch (Exception ex)
+            {
             }
             return 0;
         }

@@ -2,6 +2,7 @@ using System;
 using System.Xml;
 using System.Xml.Serialization;
 using System.IO;
+using System.Security;
 
 namespace CyviNia
 {
@@ -191,12 +192,16 @@ namespace CyviNia
         public static String GetComboBoxXml(XmlNode parentNode, string attrName, string nodeName)
         {
             string xml = "";
-            xml = "<ComboBox selected=\"" + parentNode.Attributes["selected"].Value + "\">";
+            xml = "<ComboBox selected=\"" + SecurityElement.Escape(parentNode.Attributes["selected"]?.Value) + "\">";
             foreach (XmlNode itemNode in parentNode)
             {
+                if (itemNode.NodeType != XmlNodeType.Element)
+                {
+                    continue;
+                }
                 xml = xml + "<Item displaytext=\"";
-                xml = xml + itemNode[nodeName].InnerText + "\" value=\"";
-                xml = xml + itemNode.Attributes[attrName].InnerText + "\"/>";
+                xml = xml + SecurityElement.Escape(itemNode[nodeName]?.InnerText) + "\" value=\"";
+                xml = xml + SecurityElement.Escape(itemNode.Attributes[attrName]?.InnerText) + "\"/>";
             }
             xml = xml + "</ComboBox>";
             return xml;
