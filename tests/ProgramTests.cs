@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
+using W = DocumentFormat.OpenXml.Wordprocessing;
 using Xunit;
 
 namespace DeedWriter.Tests
@@ -206,6 +209,19 @@ namespace DeedWriter.Tests
             Assert.Contains("A temporary easement for demolition", text);
             Assert.Contains("to construct any required slopes within the easement areas shown colored green", text);
             Assert.DoesNotContain("required curb and gutter", text);
+            Assert.Contains("PROJECT NO.:\nP. I. NO.:\nPARCEL NO.:\nCOUNTY:\nDATE OF R/W PLANS:\nREVISION DATE:\nSTP-0001(23)\n0012345\n7\nHall\n", text);
+
+            using (WordprocessingDocument doc = WordprocessingDocument.Open(path, false))
+            {
+                W.Body body = doc.MainDocumentPart.Document.Body;
+                Assert.IsType<W.SectionProperties>(body.LastChild);
+                List<OpenXmlElement> parts = doc.MainDocumentPart.FooterParts.Select(f => (OpenXmlElement)f.Footer).Append(body).ToList();
+                Assert.Equal(4, parts.SelectMany(e => e.Descendants<W.SimpleField>()).Count(f => f.Parent is W.Paragraph));
+                Assert.All(parts.SelectMany(e => e.Descendants<W.TableWidth>()), w => Assert.IsType<W.TableProperties>(w.Parent));
+                Assert.All(parts.SelectMany(e => e.Descendants<W.TableCellWidth>()), w => Assert.IsType<W.TableCellProperties>(w.Parent));
+                Assert.All(parts.SelectMany(e => e.Descendants<W.TableCellProperties>()), p => Assert.Same(p.Parent.FirstChild, p));
+                Assert.IsType<W.TableRowProperties>(Assert.Single(body.Descendants<W.CantSplit>()).Parent);
+            }
         }
 
         [Fact]

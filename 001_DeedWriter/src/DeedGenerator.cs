@@ -54,7 +54,6 @@ namespace DeedWriter
                     document.Body = body;
                     AddStyles(mainPart.AddNewPart<StyleDefinitionsPart>());
                     sectionProps = new SectionProperties();
-                    body.Append(sectionProps);
 
                     fPart = mainPart.AddNewPart<FooterPart>();
                     fPart.Footer = new Footer();
@@ -72,14 +71,14 @@ namespace DeedWriter
 
                     tr = table.AppendChild(new TableRow());
                     tc = tr.AppendChild(new TableCell());
-                    tc.Append(new TableCellWidth { Width = "1666", Type = TableWidthUnitValues.Pct },
-                        new TableCellProperties(new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Bottom })
+                    tc.Append(new TableCellProperties(new TableCellWidth { Width = "1666", Type = TableWidthUnitValues.Pct },
+                        new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Bottom })
                     );
                     par = tc.AppendChild(new Paragraph());
                     par.AppendChild(new ParagraphProperties { ParagraphStyleId = new ParagraphStyleId { Val = "DeedNormalLeft" } });
                     tc = tr.AppendChild(new TableCell());
-                    tc.Append(new TableCellWidth { Width = "1666", Type = TableWidthUnitValues.Pct },
-                        new TableCellProperties(new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Bottom })
+                    tc.Append(new TableCellProperties(new TableCellWidth { Width = "1666", Type = TableWidthUnitValues.Pct },
+                        new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Bottom })
                     );
                     par = tc.AppendChild(new Paragraph());
                     par.AppendChild(new ParagraphProperties { ParagraphStyleId = new ParagraphStyleId { Val = "DeedNormalCenter" } });
@@ -89,16 +88,17 @@ namespace DeedWriter
                     par.AppendChild(new ParagraphProperties { ParagraphStyleId = new ParagraphStyleId { Val = "DeedNormalCenter" } });
                     run = par.AppendChild(new Run());
                     tc = tr.AppendChild(new TableCell());
-                    tc.Append(new TableCellWidth { Width = "1666", Type = TableWidthUnitValues.Pct },
-                        new TableCellProperties(new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Bottom })
+                    tc.Append(new TableCellProperties(new TableCellWidth { Width = "1666", Type = TableWidthUnitValues.Pct },
+                        new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Bottom })
                     );
                     par = tc.AppendChild(new Paragraph());
                     par.AppendChild(new ParagraphProperties { ParagraphStyleId = new ParagraphStyleId { Val = "DeedNormalRight" } });
                     run = par.AppendChild(new Run());
                     run.AppendChild(new Text("Page ") { Space = SpaceProcessingModeValues.Preserve }); 
-                    run.AppendChild(new SimpleField() { Instruction = "PAGE" });
+                    par.AppendChild(new SimpleField() { Instruction = "PAGE" });
+                    run = par.AppendChild(new Run());
                     run.AppendChild(new Text(" of ") { Space = SpaceProcessingModeValues.Preserve }); 
-                    run.AppendChild(new SimpleField() { Instruction = "NUMPAGES" });
+                    par.AppendChild(new SimpleField() { Instruction = "NUMPAGES" });
                     par = tc.AppendChild(new Paragraph());
                     par.AppendChild(new ParagraphProperties { ParagraphStyleId = new ParagraphStyleId { Val = "DeedNormalRight" } });
                     run = par.AppendChild(new Run());
@@ -120,23 +120,23 @@ namespace DeedWriter
                     table.Append(tblProp);
                     tr = table.AppendChild(new TableRow());
                     tc = tr.AppendChild(new TableCell());
-                    tc.Append(new TableCellWidth { Width = "1666", Type = TableWidthUnitValues.Pct });
+                    tc.Append(new TableCellProperties(new TableCellWidth { Width = "1666", Type = TableWidthUnitValues.Pct },
+                        new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Bottom }));
                     par = tc.AppendChild(new Paragraph());
                     par.AppendChild(new ParagraphProperties { ParagraphStyleId = new ParagraphStyleId { Val = "DeedNormalLeft" } });
-                    tc.Append(new TableCellProperties(new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Bottom }));
                     tc = tr.AppendChild(new TableCell());
-                    tc.Append(new TableCellWidth { Width = "1666", Type = TableWidthUnitValues.Pct });
+                    tc.Append(new TableCellProperties(new TableCellWidth { Width = "1666", Type = TableWidthUnitValues.Pct },
+                        new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Bottom }));
                     par = tc.AppendChild(new Paragraph());
                     par.AppendChild(new ParagraphProperties { ParagraphStyleId = new ParagraphStyleId { Val = "DeedNormalCenter" } });
-                    tc.Append(new TableCellProperties(new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Bottom }));
                     run = par.AppendChild(new Run());
                     run.AppendChild(new Text("Parcel No. " + parcel));
                     par = tc.AppendChild(new Paragraph());
                     par.AppendChild(new ParagraphProperties { ParagraphStyleId = new ParagraphStyleId { Val = "DeedNormalCenter" } });
                     run = par.AppendChild(new Run());
                     tc = tr.AppendChild(new TableCell());
-                    tc.Append(new TableCellWidth { Width = "1666", Type = TableWidthUnitValues.Pct },
-                        new TableCellProperties(new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Bottom })
+                    tc.Append(new TableCellProperties(new TableCellWidth { Width = "1666", Type = TableWidthUnitValues.Pct },
+                        new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Bottom })
                     );
                     if (remnant)
                     {
@@ -164,9 +164,10 @@ namespace DeedWriter
                     par.AppendChild(new ParagraphProperties { ParagraphStyleId = new ParagraphStyleId { Val = "DeedNormalRight" } });
                     run = par.AppendChild(new Run());
                     run.AppendChild(new Text("Page ") { Space = SpaceProcessingModeValues.Preserve }); 
-                    run.AppendChild(new SimpleField() { Instruction = "PAGE" });
+                    par.AppendChild(new SimpleField() { Instruction = "PAGE" });
+                    run = par.AppendChild(new Run());
                     run.AppendChild(new Text(" of ") { Space = SpaceProcessingModeValues.Preserve }); 
-                    run.AppendChild(new SimpleField() { Instruction = "NUMPAGES" });
+                    par.AppendChild(new SimpleField() { Instruction = "NUMPAGES" });
                     par = tc.AppendChild(new Paragraph());
                     par.AppendChild(new ParagraphProperties { ParagraphStyleId = new ParagraphStyleId { Val = "DeedNormalRight" } });
                     run = par.AppendChild(new Run());
@@ -374,17 +375,16 @@ namespace DeedWriter
                         run.AppendChild(new Text("IN WITNESSETH WHEREOF, Grantor has hereunto set his hand and seal the day above written."));
 
                         table = body.AppendChild(new Table());
-                        table.Append(new TableWidth { Width = "5000", Type = TableWidthUnitValues.Pct });
                         tblProp = new TableProperties();
                         tblPosProp = new TablePositionProperties();
                         tblPosProp.VerticalAnchor = VerticalAnchorValues.Text;
                         tblPosProp.TopFromText = 240;
                         tblPosProp.BottomFromText = 240;
                         tblPosProp.TablePositionY = 240;
-                        tblProp.Append(tblPosProp);
+                        tblProp.Append(tblPosProp, new TableWidth { Width = "5000", Type = TableWidthUnitValues.Pct });
                         table.Append(tblProp);
                         tr = table.AppendChild(new TableRow());
-                        tr.AppendChild(new CantSplit());
+                        tr.AppendChild(new TableRowProperties(new CantSplit()));
                         tc = tr.AppendChild(new TableCell());
                         par = tc.AppendChild(new Paragraph());
                         par.AppendChild(new ParagraphProperties { ParagraphStyleId = new ParagraphStyleId { Val = "DeedNormalLeft" } });
@@ -671,6 +671,10 @@ namespace DeedWriter
                         par = tc.AppendChild(new Paragraph());
                         par.AppendChild(new ParagraphProperties { ParagraphStyleId = new ParagraphStyleId { Val = "DeedNormalLeft" } });
                         run = par.AppendChild(new Run());
+                        run.AppendChild(new Text("PROJECT NO.:"));
+                        par = tc.AppendChild(new Paragraph());
+                        par.AppendChild(new ParagraphProperties { ParagraphStyleId = new ParagraphStyleId { Val = "DeedNormalLeft" } });
+                        run = par.AppendChild(new Run());
                         run.AppendChild(new Text("P. I. NO.:"));
                         par = tc.AppendChild(new Paragraph());
                         par.AppendChild(new ParagraphProperties { ParagraphStyleId = new ParagraphStyleId { Val = "DeedNormalLeft" } });
@@ -882,6 +886,7 @@ namespace DeedWriter
                             run.AppendChild(new Text(text));
                         }
                     }
+                    body.Append(sectionProps);
                 }
 
                 if (DeedWriter.pwMode && DeedWriter.pwUsePW)
