@@ -281,6 +281,17 @@ namespace DeedWriter.Tests
             History.Import(path + ".missing", deeds, ref local, ref pw);
             Assert.Empty(deeds);
         }
+
+        [Fact]
+        public void SavingWhereItCannotBeWrittenSaysSo()
+        {
+            Support.Reset();
+            using (MessageBoxes boxes = new MessageBoxes(DialogResult.OK))
+            {
+                History.Save(Path.Combine(Support.NewFolder(), "missing", "History.xml"), new List<Deed> { NewDeed("P-1") }, "/deeds");
+                Assert.Equal(new[] { "Error" }, boxes.Captions);
+            }
+        }
     }
 
     public class MainWindowTests

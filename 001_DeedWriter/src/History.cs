@@ -43,7 +43,11 @@ namespace DeedWriter
                 }
                 xmlDoc.Save(path);
             }
-            catch { }
+            catch (Exception e)
+            {
+                System.Windows.Forms.MessageBox.Show("Failed to save the history: " + e.Message, "Error", System.Windows.Forms.MessageBoxButtons.OK);
+                Program.LogEx(e);
+            }
         }
 
         public static void Import(string path, List<Deed> deeds, ref string saveLocal, ref string savePW)
@@ -70,7 +74,10 @@ namespace DeedWriter
                     deeds.Add(d);
                 }
             }
-            catch { }
+            catch (Exception e)
+            {
+                Program.LogEx(e);
+            }
         }
     }
 }
