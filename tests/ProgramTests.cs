@@ -439,5 +439,48 @@ namespace DeedWriter.Tests
                 File.Delete(history);
             }
         }
+
+        private class UnreadableSettings : System.Configuration.SettingsProvider
+        {
+            public override string ApplicationName { get; set; }
+
+            public override System.Configuration.SettingsPropertyValueCollection GetPropertyValues(System.Configuration.SettingsContext context, System.Configuration.SettingsPropertyCollection properties)
+            {
+                throw new System.Configuration.ConfigurationErrorsException("user.config is unreadable");
+            }
+
+            public override void SetPropertyValues(System.Configuration.SettingsContext context, System.Configuration.SettingsPropertyValueCollection values)
+            {
+            }
+        }
+
+        [Fact]
+        public void AFailedStartSaysSoAndEndsTheMessageLoop()
+        {
+            Support.Reset();
+            System.Configuration.SettingsProperty usePW = global::DeedWriter.Properties.Settings.Default.Properties["UsePW"];
+            System.Configuration.SettingsProvider kept = usePW.Provider;
+            usePW.Provider = new UnreadableSettings();
+            global::DeedWriter.Properties.Settings.Default.Reload();
+            bool ended = true;
+            try
+            {
+                using (MessageBoxes boxes = new MessageBoxes(DialogResult.OK))
+                using (Timer guard = new Timer { Interval = 5000 })
+                {
+                    DeedWriter context = new DeedWriter();
+                    Assert.Equal(new[] { "Error" }, boxes.Captions);
+                    guard.Tick += (s, e) => { ended = false; context.ExitThread(); };
+                    guard.Start();
+                    Application.Run(context);
+                }
+                Assert.True(ended);
+            }
+            finally
+            {
+                usePW.Provider = kept;
+                global::DeedWriter.Properties.Settings.Default.Reload();
+            }
+        }
     }
 }

@@ -45,7 +45,10 @@ namespace DeedWriter
             {
                 MessageBox.Show("Failed to start DeedWriter: " + x.Message, "Error", MessageBoxButtons.OK);
                 Program.LogEx(x);
-                ExitThread();
+                // the message loop has not started yet, so the exit waits for its first idle turn
+                EventHandler exit = null;
+                exit = (s, e) => { Application.Idle -= exit; ExitThread(); };
+                Application.Idle += exit;
                 return;
             }
         }
