@@ -248,9 +248,9 @@ namespace DeedWriter
             {
                 return;
             }
-            // The test is case-sensitive and matches anywhere in the name, so "lot.outline" passes
-            // while "LOT.OUT" is rejected.
-            if (!(sPWFileName.Contains(".out")))
+            // The name must end in .out, in any case, so "LOT.OUT" passes while "lot.outline" is
+            // rejected.
+            if (!(sPWFileName.Trim().EndsWith(".out", StringComparison.OrdinalIgnoreCase)))
             {
                 MessageBox.Show("Open *.out file types. Other types are not supported.", "Deed Writer", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                 return;
@@ -265,8 +265,8 @@ namespace DeedWriter
             }
             string PWFilePath = ReturnPath.ToString(); ;
             // Forward slashes are turned into backslashes before the path is split, and the
-            // extension is forced to ".out".
-            this.tbFile.Text = this.InputFilekWorkingNameFromSelected(PWFilePath.Replace("/", @"\"), ".out");
+            // copy keeps its own extension, ".out" in whatever case it was named.
+            this.tbFile.Text = this.InputFilekWorkingNameFromSelected(PWFilePath.Replace("/", @"\"), Path.GetExtension(PWFilePath));
             // Clearing the buttons keeps the previous file's easement type from carrying over to
             // the new file.
             foreach (RadioButton r in this.rbEasements)
@@ -289,7 +289,7 @@ namespace DeedWriter
             }
             try
             {
-                OpenFileDialog ofd = new OpenFileDialog();
+                using OpenFileDialog ofd = new OpenFileDialog();
                 ofd.Title = "Select Input File";
                 ofd.Filter = "Input Files (*.out)|*.out";
                 // On cancel, tbFile keeps whatever file was chosen before.
