@@ -103,8 +103,7 @@ namespace DeedWriter
                     par.AppendChild(new ParagraphProperties { ParagraphStyleId = new ParagraphStyleId { Val = "DeedNormalRight" } });
                     run = par.AppendChild(new Run());
 
-                    SectionProperties newProps = sectionProps;
-                    newProps.Append(new FooterReference() { Id = mainPart.GetIdOfPart(fPart), Type = HeaderFooterValues.Default });
+                    sectionProps.Append(new FooterReference() { Id = mainPart.GetIdOfPart(fPart), Type = HeaderFooterValues.Default });
                     fPart = mainPart.AddNewPart<FooterPart>();
                     fPart.Footer = new Footer();
                     table = fPart.Footer.AppendChild(new Table());
@@ -171,8 +170,7 @@ namespace DeedWriter
                     par = tc.AppendChild(new Paragraph());
                     par.AppendChild(new ParagraphProperties { ParagraphStyleId = new ParagraphStyleId { Val = "DeedNormalRight" } });
                     run = par.AppendChild(new Run());
-                    newProps = sectionProps;
-                    newProps.Append(new FooterReference() { Id = mainPart.GetIdOfPart(fPart), Type = HeaderFooterValues.First });
+                    sectionProps.Append(new FooterReference() { Id = mainPart.GetIdOfPart(fPart), Type = HeaderFooterValues.First });
                     sectionProps.AppendChild(new TitlePage());
 
                     for (int i = 0; i < 9; i++)

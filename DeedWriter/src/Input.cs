@@ -108,8 +108,7 @@ namespace DeedWriter
                         line = reader.ReadLine();
                     }
 
-                    string decd = Description;
-                    foreach (char cha in decd)
+                    foreach (char cha in Description)
                     {
                         Program.Log("string char: " + cha.ToString() + " in char: " + ((int)cha).ToString());                        
                     }
