@@ -21,9 +21,8 @@ namespace CyviNia
                     int rowIndex = dgv.CurrentRow.Index;
                     DataGridViewRow row = dgv.Rows[dgv.Rows.Count - 1];
 
-                    int iOppositeRow = row.Index;
                     DataGridViewRow rowClone = (DataGridViewRow)row.Clone();
-                    dgv.Rows.RemoveAt(iOppositeRow);
+                    dgv.Rows.RemoveAt(row.Index);
 
                     for (int i = 0; i < row.Cells.Count; i++)
                     {
@@ -51,7 +50,7 @@ namespace CyviNia
                     int iCurrentIndex = dgv.CurrentRow.Index;
                     dgv.Rows.RemoveAt(iCurrentIndex);
 
-                    int iNextIndex = Convert.ToInt32((iCurrentIndex == dgv.Rows.Count) ? dgv.Rows.Count : iCurrentIndex + 1);
+                    int iNextIndex = (iCurrentIndex == dgv.Rows.Count) ? dgv.Rows.Count : iCurrentIndex + 1;
 
                     for (int i = 0; i < dr.Cells.Count; i++)
                     {
@@ -77,7 +76,7 @@ namespace CyviNia
                     int iCurrentIndex = dgv.CurrentRow.Index;
                     DataGridViewRow drClone = (DataGridViewRow)dr.Clone();
                     dgv.Rows.RemoveAt(iCurrentIndex);
-                    int iNextIndex = Convert.ToInt32((iCurrentIndex == 0) ? 0 : iCurrentIndex - 1);
+                    int iNextIndex = (iCurrentIndex == 0) ? 0 : iCurrentIndex - 1;
 
                     for (int i = 0; i < dr.Cells.Count; i++)
                     {
