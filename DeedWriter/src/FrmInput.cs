@@ -214,7 +214,7 @@ namespace DeedWriter
                 "ALSO granted in consideration of the benefit to my property, is the right to enter upon my land for the purpose of removal of a building or improvement within the easement area shown colored green on the above mentioned plat. Said easement will expire upon the completion and final acceptance of said project by the Department of Transportation.");
         }
 
-        private string InputFilekWorkingNameFromSelected(string  sFileSpec, string sExtension)
+        private string InputFileWorkingNameFromSelected(string  sFileSpec, string sExtension)
 		{
             /// <summary>
             /// Gets the Working Directory and Working Name of the file selected in the input box.
@@ -263,10 +263,10 @@ namespace DeedWriter
                 MessageBox.Show("Unable to open file - read-only or checked out by another user.", "Open Out File", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                 return;
             }
-            string PWFilePath = ReturnPath.ToString(); ;
+            string PWFilePath = ReturnPath.ToString();
             // Forward slashes are turned into backslashes before the path is split, and the
             // copy keeps its own extension, ".out" in whatever case it was named.
-            this.tbFile.Text = this.InputFilekWorkingNameFromSelected(PWFilePath.Replace("/", @"\"), Path.GetExtension(PWFilePath));
+            this.tbFile.Text = this.InputFileWorkingNameFromSelected(PWFilePath.Replace("/", @"\"), Path.GetExtension(PWFilePath));
             // Clearing the buttons keeps the previous file's easement type from carrying over to
             // the new file.
             foreach (RadioButton r in this.rbEasements)
